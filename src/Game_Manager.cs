@@ -1114,6 +1114,7 @@ void Awake ()
 	// Update is called once per frame
 	void Update () {
 		
+		if (isCamera) came_on ();
 		if (Input.GetKeyDown(KeyCode.Escape) && !isComplete && !isFailed  && !Alert.activeInHierarchy && !fuel_Counter_bg.activeInHierarchy) 
 		   { // Android  phone Back key event
 			isPause = !isPause;

@@ -362,6 +362,7 @@ public class Store_Manager : MonoBehaviour {
 			DateTime tempDateTime = Convert.ToDateTime(stringLastTime);
 			
 			lastTime = tempDateTime;
+			caluculate_Time_for_bonus ();
 		}
 
 		
