@@ -79,7 +79,7 @@ public static class Scenes {
 		store.cash_Menu = new Text[] { text ("cash_Menu0", main_menu), text ("cash_Menu1", store.store_dialogue), text ("cash_Menu2", store.level) };
 		store.alert_cash = obj ("alert_cash", false);
 		store.cash_not_enough = obj ("cash_not_enough", true, store.alert_cash);
-		store.cash_not_enough.AddComponent<Text> ();
+		store.cash_not_enough.AddComponent<Text> ().text = "金币不足 !";
 		store.life_cash_menu = text ("life_cash_menu", main_menu);
 		store.life_cash_Store = text ("life_cash_Store", store.store_dialogue);
 		store.life_cash_Levels = text ("life_cash_Levels", store.level);

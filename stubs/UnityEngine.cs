@@ -128,7 +128,7 @@ namespace UnityEngine {
 
 		// A repeat rate of 0 calls it once.
 		public void InvokeRepeating (string methodName, float time, float repeatRate) =>
-			Engine.invokes.Add (new Engine.Invocation { script = this, method = methodName, due = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add (new Engine.Invocation { script = this, method = methodName, due = Engine.clock + time, rate = repeatRate });
 
 		public static void print (object message) => Debug.Log (message);
 
@@ -219,7 +219,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float timeScale = 1;
 		// Scaled seconds since the start.
-		public static float time { get; internal set; }
+		public static float time => (float)Engine.clock;
 	}
 
 	public static class Screen {
@@ -256,20 +256,21 @@ namespace UnityEngine {
 
 	// Stand-in's own: the part of the engine that the example drives.
 	public static class Engine {
-		public const float frame_time = 0.02f;
+		public const double frame_time = 0.02;
 		// The scenes of the build, by index: each builds its objects and fills their fields.
 		public static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action> ();
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Object> doomed = new List<Object> ();
 		internal static readonly List<Invocation> invokes = new List<Invocation> ();
 		internal static int? scene_to_load;
+		internal static double clock;
 		internal static KeyCode? key_down;
 		static KeyCode? key_pressed;
 
 		internal class Invocation {
 			public MonoBehaviour script;
 			public string method;
-			public float due, rate;
+			public double due, rate;
 		}
 
 		public static IEnumerable<GameObject> active_objects => objects.Where (o => o.activeInHierarchy).ToList ();
@@ -289,7 +290,7 @@ namespace UnityEngine {
 			}
 			key_down = key_pressed;
 			key_pressed = null;
-			Time.time += frame_time * Time.timeScale;
+			clock += frame_time * Time.timeScale;
 			List<MonoBehaviour> scripts = active_objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (MonoBehaviour script in scripts.Where (s => !s.awoken)) {
 				script.awoken = true;
@@ -302,7 +303,8 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in scripts.Where (s => s.enabled && s.started && s && s.gameObject.activeInHierarchy))
 				script.call ("Update");
 			invokes.RemoveAll (i => !i.script);
-			foreach (Invocation invocation in invokes.Where (i => i.due <= Time.time).OrderBy (i => i.due).ToList ()) {
+			// Due by this frame; the microsecond spares what sums of frames lose.
+			foreach (Invocation invocation in invokes.Where (i => i.due <= clock + 1e-6).OrderBy (i => i.due).ToList ()) {
 				if (invocation.rate > 0)
 					invocation.due += invocation.rate;
 				else
