@@ -24,7 +24,9 @@ public static class Program {
 			try {
 				if (run (words))
 					Engine.frame ();
-			} catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is IndexOutOfRangeException) {
+			} catch (IndexOutOfRangeException) {
+				Console.WriteLine ("can't: words missing; " + usage);
+			} catch (Exception e) {
 				Console.WriteLine ("can't: " + e.Message);
 			}
 		}

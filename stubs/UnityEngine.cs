@@ -302,7 +302,6 @@ namespace UnityEngine {
 			}
 			foreach (MonoBehaviour script in scripts.Where (s => s.enabled && s.started && s && s.gameObject.activeInHierarchy))
 				script.call ("Update");
-			invokes.RemoveAll (i => !i.script);
 			// Due by this frame; the microsecond spares what sums of frames lose.
 			foreach (Invocation invocation in invokes.Where (i => i.due <= clock + 1e-6).OrderBy (i => i.due).ToList ()) {
 				if (invocation.rate > 0)
