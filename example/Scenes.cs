@@ -60,7 +60,8 @@ public static class Scenes {
 		GameObject main_menu = obj ("Main_Menu");
 		main_menu.AddComponent<Menu_Manager> ();
 		Store_Manager store = obj ("Store_Manager").AddComponent<Store_Manager> ();
-		store.players = Enumerable.Range (0, 7).Select (i => obj ("players" + i, i == 0)).ToArray ();
+		store.players = objs ("players", 7, false);
+		store.players [0].SetActive (true);
 		store.store_dialogue = obj ("store_dialogue");
 		store.level = obj ("level", false);
 		store.ad_life_dialogue = obj ("ad_life_dialogue", false);
@@ -107,8 +108,7 @@ public static class Scenes {
 		game.pauseDialogue = obj ("pauseDialogue", false);
 		game.completeDialogue = obj ("completeDialogue", false);
 		game.failedDialogue = obj ("failedDialogue", false);
-		game.scoreObj = obj ("scoreObj");
-		game.scoreObj.AddComponent<Text> ();
+		game.scoreObj = text ("scoreObj").gameObject;
 		game.joyStick = obj ("joyStick", n == demo_level);
 		game.Camera_Start_anim = obj ("Camera_Start_anim");
 		game.Camera_Start_anim.AddComponent<SmoothLookAt> ();
@@ -130,7 +130,8 @@ public static class Scenes {
 		game.squareCheckPoint = obj ("squareCheckPoint");
 		game.squareCheckPoint.transform.position = new Vector3 (0, 0, 60);
 		// One light a fuel level; the full one shows.
-		game.fuel = Enumerable.Range (0, 11).Select (i => obj ("fuel" + i, i == 10)).ToArray ();
+		game.fuel = objs ("fuel", 11, false);
+		game.fuel [10].SetActive (true);
 		game.alert_fuel = obj ("alert_fuel", false);
 		game.fuel_Counter_bg = obj ("fuel_Counter_bg", false);
 		game.fuel_end_text = obj ("fuel_end_text", false, game.failedDialogue);

@@ -157,8 +157,7 @@ namespace UnityEngine {
 
 		public void Play () {
 			isPlaying = true;
-			if (!mute)
-				Debug.Log ("sound: " + clip.name);
+			PlayOneShot (clip);
 		}
 
 		public void Pause () => isPlaying = false;

@@ -18,6 +18,18 @@ public class LevelTests : Play {
 		HeliController.islanded_Success = true;
 	}
 
+	// Level 1 flown until the fuel alert shows at the last light.
+	void fly_to_the_fuel_alert () {
+		start (1);
+		fly ();
+		wait (50);
+	}
+
+	static void back_key () {
+		Engine.press (KeyCode.Escape);
+		Engine.frame ();
+	}
+
 	void call (string method) => typeof (Game_Manager).GetMethod (method).Invoke (game, null);
 
 	[Theory]
@@ -125,13 +137,12 @@ public class LevelTests : Play {
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]
-	public void Pause_and_resume_by_button_or_back_key (bool back_key) {
+	public void Pause_and_resume_by_button_or_back_key (bool by_back_key) {
 		start (1);
 		void press (string button) {
-			if (back_key) {
-				Engine.press (KeyCode.Escape);
-				Engine.frame ();
-			} else
+			if (by_back_key)
+				back_key ();
+			else
 				call (button);
 		}
 		PlaySound.instance.flySoundCheck ();
@@ -180,9 +191,7 @@ public class LevelTests : Play {
 	[InlineData ("Bonus_fuel", 1, 6)]
 	[InlineData ("Bonus_fuelFull", 3, 10)]
 	public void A_refuel_at_the_fuel_alert_adds_fuel (string refuel, int ticks, int light) {
-		start (1);
-		fly ();
-		wait (50);
+		fly_to_the_fuel_alert ();
 		call (refuel);
 		Assert.Null (find ("alert_fuel"));
 		Assert.True (game.fuel_audio.mute);
@@ -194,14 +203,11 @@ public class LevelTests : Play {
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]
-	public void Declining_fuel_or_the_back_key_at_the_alert_closes_it_and_shows_the_counter (bool back_key) {
-		start (1);
-		fly ();
-		wait (50);
-		if (back_key) {
-			Engine.press (KeyCode.Escape);
-			Engine.frame ();
-		} else
+	public void Declining_fuel_or_the_back_key_at_the_alert_closes_it_and_shows_the_counter (bool by_back_key) {
+		fly_to_the_fuel_alert ();
+		if (by_back_key)
+			back_key ();
+		else
 			game.close_fuel_bonus ();
 		Assert.Null (find ("alert_fuel"));
 		Assert.NotNull (find ("fuel_Counter_bg"));
