@@ -275,7 +275,6 @@ void Awake ()
 		print("current_Level=第 "+current_Level);
 		if(current_Level>=7)
 		{
-			current_Level = PlayerPrefs.GetInt("level_Unlocked"); // player's ALL level are unlocked
 			print("current_Level > 7 ="+current_Level);
 		}
 		else
@@ -1211,7 +1210,8 @@ void Awake ()
 				if(PlayerPrefs.GetInt("level_Unlocked") < current_Level){
 					PlayerPrefs.SetInt("level_Unlocked",current_Level);
 				}else if(PlayerPrefs.GetInt("level_Unlocked")<19){
-					PlayerPrefs.SetInt("level_Unlocked",PlayerPrefs.GetInt("level_Unlocked")+1);
+					if(PlayerPrefs.GetInt("level_Unlocked") == current_Level) // only the highest unlocked level unlocks the next
+						PlayerPrefs.SetInt("level_Unlocked",PlayerPrefs.GetInt("level_Unlocked")+1);
 				}else{
 					Menu_Manager.instance.unlock_All_levels = true;
 				}

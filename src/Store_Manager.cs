@@ -367,7 +367,7 @@ public class Store_Manager : MonoBehaviour {
 
 		
 		// With no lives left, the dialog opens only when GlobalValue.VideoAppear is 1.
-		if(health_val>= 0)
+		if(health_val> 0)
 		{
 			life_cash_menu.text = health_val + "";
 			life_cash_Store.text = health_val + "";

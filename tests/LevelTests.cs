@@ -71,8 +71,8 @@ public class LevelTests : Play {
 	[Theory]
 	[InlineData (4, 2, 0, 20000)]
 	[InlineData (18, 16, 18, 90000)]
-	[InlineData (8, 2, 4, 20000)]
-	public void The_fee_follows_the_level_or_from_level_7_the_unlocked_level (int level, int played, int unlocked, int fee) {
+	[InlineData (8, 6, 4, 50000)]
+	public void The_fee_follows_the_level (int level, int played, int unlocked, int fee) {
 		PlayerPrefs.SetInt ("health_Index", 100000);
 		PlayerPrefs.SetInt ("level_played", played);
 		PlayerPrefs.SetInt ("level_Unlocked", unlocked);
@@ -255,6 +255,8 @@ public class LevelTests : Play {
 	[Theory]
 	[InlineData (0, 1, 1, false)]
 	[InlineData (1, 1, 2, false)]
+	[InlineData (5, 2, 5, false)]
+	[InlineData (10, 8, 10, false)]
 	[InlineData (19, 19, 19, true)]
 	public void Mission_complete_raises_the_unlocked_level (int unlocked, int level, int now_unlocked, bool all_levels) {
 		PlayerPrefs.SetInt ("level_Unlocked", unlocked);
