@@ -217,8 +217,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float timeScale = 1;
-		// Scaled seconds since the start.
-		public static float time => (float)Engine.clock;
 	}
 
 	public static class Screen {
