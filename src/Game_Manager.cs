@@ -66,7 +66,6 @@ public class Game_Manager : MonoBehaviour {
 	private bool isConsumeFuel = false;
 	public static bool end_fuel_once = false;
 	public bool isPlaying = false;
-	private int add_health_val;
 	public AudioSource fuel_audio; // beep sound when fuel going to get empty
 	 
 
