@@ -112,24 +112,24 @@ void Awake ()
 			
 			if (GlobalValue.VideoAppear == 1)
         {
-            videoBtnCash1.gameObject.SetActive(true);
-            videoBtnCoin1.gameObject.SetActive(true);
-            videoBtnCash2.gameObject.SetActive(true);
-            videoBtnCoin2.gameObject.SetActive(true);
-            videoBtnFule.gameObject.SetActive(true);
-            videoBtnFule1.gameObject.SetActive(true);
-            videoBtnFule2.gameObject.SetActive(true);
+            videoBtnCash1.SetActive(true);
+            videoBtnCoin1.SetActive(true);
+            videoBtnCash2.SetActive(true);
+            videoBtnCoin2.SetActive(true);
+            videoBtnFule.SetActive(true);
+            videoBtnFule1.SetActive(true);
+            videoBtnFule2.SetActive(true);
 
         }
         else if(GlobalValue.VideoAppear ==0)
         {
-            videoBtnCash1.gameObject.SetActive(false);
-            videoBtnCoin1.gameObject.SetActive(false);
-            videoBtnCash2.gameObject.SetActive(false);
-            videoBtnCoin2.gameObject.SetActive(false);
-            videoBtnFule.gameObject.SetActive(false);
-            videoBtnFule1.gameObject.SetActive(false);
-            videoBtnFule2.gameObject.SetActive(false);
+            videoBtnCash1.SetActive(false);
+            videoBtnCoin1.SetActive(false);
+            videoBtnCash2.SetActive(false);
+            videoBtnCoin2.SetActive(false);
+            videoBtnFule.SetActive(false);
+            videoBtnFule1.SetActive(false);
+            videoBtnFule2.SetActive(false);
 
         }
 

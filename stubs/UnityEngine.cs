@@ -41,7 +41,6 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf => active_self;
 		public bool activeInHierarchy => active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive (bool value) => active_self = value;
