@@ -201,7 +201,7 @@ void Awake ()
 		InvokeRepeating ("countScore", .2f, .2f); // every 0.2 second call the countScore method
 		InvokeRepeating ("changeFuelImage", fuel_decrease_rate, fuel_decrease_rate);
 	
-	current_level_text.text = current_Level + string.Empty; // Level Name
+	current_level_text.text = current_Level + ""; // Level Name
 	play_anim = gamePlay.GetComponent<Animation>();
 		
 		if(isDemo_level) // if it is the demo level do repeat spped up for few seconds
@@ -1237,7 +1237,7 @@ void Awake ()
 				joyStick.SetActive(false);
 
 				Invoke("mission_complete_Welldone",.96f);
-				cashEarned.text = current_score + string.Empty;
+				cashEarned.text = current_score + "";
 				
 				Time.timeScale = 1;
 
@@ -1253,7 +1253,7 @@ void Awake ()
 				
 				if((collisionDetect.isWaterDetected && fuel_index >= 0) || (collisionDetect.environment_collision && fuel_index >= 0))
 				{ 
-					if(!!Wrong_Landing) // the land animation like pencil vertically come down when landed on region
+					if(Wrong_Landing) // the land animation like pencil vertically come down when landed on region
 					  Wrong_Landing.SetActive(true);
 				 }
 				else if(fuel_index < 0 && !plane_activator.is_missionTimeOver)
@@ -1292,7 +1292,7 @@ void Awake ()
 	
 	void countScore() {  // Check runway square distance
 		
-		if(!!squareCheckPoint)
+		if(squareCheckPoint)
 		{
 			
 			float dist = Vector3.Distance(player.transform.position,squareCheckPoint.transform.position);
