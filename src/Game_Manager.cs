@@ -1524,7 +1524,7 @@ public void Buy_player_Health2() {  // cash bundle 2 at shop
 			button_click_sound();
 			ad_bonus_health = false;
 			fuel_audio.mute = true;
-			bonus_fuel_granted(Mathf.RoundToInt(fuel_index+Store_Manager.fuel_amount/2));
+			bonus_fuel_granted(fuel_index+Store_Manager.fuel_amount/2);
 		
 	   }
 	
@@ -1533,7 +1533,7 @@ public void Buy_player_Health2() {  // cash bundle 2 at shop
 	   		button_click_sound();
 			ad_bonus_health = false;
 			fuel_audio.mute = true;
-			bonus_fuel_granted(Mathf.RoundToInt(fuel_index+Store_Manager.fuel_amount));
+			bonus_fuel_granted(fuel_index+Store_Manager.fuel_amount);
 		
 	   }
 		

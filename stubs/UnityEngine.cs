@@ -210,7 +210,6 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public static int RoundToInt (float f) => (int)Math.Round (f);
 		public static int Clamp (int value, int min, int max) => value < min ? min : value > max ? max : value;
 	}
 
