@@ -130,8 +130,7 @@ public class Store_Manager : MonoBehaviour {
 	void caluculate_Time_for_bonus(){
 		thisTime = DateTime.Now;
 		diffTime = thisTime - lastTime;
-		double minutesDifference = diffTime.TotalHours;
-		minutesDifference = Math.Round(minutesDifference*60);
+		double minutesDifference = Math.Round(diffTime.TotalHours*60);
 
 		double countNumberOf5Multiples = (minutesDifference - (minutesDifference % 6)) / 6;
 
@@ -357,11 +356,7 @@ public class Store_Manager : MonoBehaviour {
 
 		if(PlayerPrefs.HasKey("lastTime"))
 		{
-			string stringLastTime = PlayerPrefs.GetString("lastTime");
-			
-			DateTime tempDateTime = Convert.ToDateTime(stringLastTime);
-			
-			lastTime = tempDateTime;
+			lastTime = Convert.ToDateTime(PlayerPrefs.GetString("lastTime"));
 			caluculate_Time_for_bonus ();
 		}
 
