@@ -132,9 +132,9 @@ public class Store_Manager : MonoBehaviour {
 		diffTime = thisTime - lastTime;
 		double minutesDifference = Math.Round(diffTime.TotalHours*60);
 
-		double countNumberOf5Multiples = (minutesDifference - (minutesDifference % 6)) / 6;
+		double countNumberOf6Multiples = (minutesDifference - (minutesDifference % 6)) / 6;
 
-		if ((countNumberOf5Multiples % 1) == 0 && countNumberOf5Multiples != 0)
+		if ((countNumberOf6Multiples % 1) == 0 && countNumberOf6Multiples != 0)
 		{
 			/* store this time to check for next consecutive visit */
 			
@@ -143,18 +143,18 @@ public class Store_Manager : MonoBehaviour {
 				// both in the current culture, so the saved text must parse back in that culture;
 				// sub-second precision is lost.
 				PlayerPrefs.SetString("lastTime",lastTime.ToString());
-				int GroupOf10MinsCount = Convert.ToInt32(countNumberOf5Multiples);
+				int GroupOf6MinsCount = Convert.ToInt32(countNumberOf6Multiples);
 			
 				// Caps the grant at 3 blocks, so any absence longer than 18 minutes still gives at
 				// most 30000 lives.
-				GroupOf10MinsCount = Mathf.Clamp(GroupOf10MinsCount,1,3);
+				GroupOf6MinsCount = Mathf.Clamp(GroupOf6MinsCount,1,3);
 
 				
-				if (GroupOf10MinsCount <= 1) {
-					GroupOf10MinsCount = 1;
+				if (GroupOf6MinsCount <= 1) {
+					GroupOf6MinsCount = 1;
 				}
 
-				Update_Life (10000 * GroupOf10MinsCount);
+				Update_Life (10000 * GroupOf6MinsCount);
 			
 		}
 
