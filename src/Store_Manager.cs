@@ -200,8 +200,8 @@ public class Store_Manager : MonoBehaviour {
 	/// Adds the amount and saves it. A total above zero updates the labels and hides the life
 	/// dialog; zero or below shows 0 and opens the dialog.
 	/// </summary>
-	private void Update_Life(int bar_Number){
-		health_val = health_val + bar_Number  ;
+	private void Update_Life(int pass_life){
+		health_val = health_val + pass_life  ;
 		PlayerPrefs.SetInt("health_Index",health_val);
 		if(health_val > 0){
 			life_cash_menu.text = health_val + "";
